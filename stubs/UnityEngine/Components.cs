@@ -31,6 +31,7 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             float nearest = float.MaxValue;
+            float[] along = { direction.x, direction.y, direction.z };
             foreach (GameObject obj in SceneManager.objects)
             {
                 Collider collider = obj.GetComponent<Collider>();
@@ -40,7 +41,6 @@ namespace UnityEngine
                 }
                 Vector3 offset = origin + -obj.transform.position;
                 float[] from = { offset.x, offset.y, offset.z };
-                float[] along = { direction.x, direction.y, direction.z };
                 float enter = 0;
                 float exit = float.MaxValue;
                 for (int i = 0; i < 3; i++)
