@@ -150,10 +150,11 @@ public class AssetsTests : Host
         {
             Frame(light);
         }
-        Assert.Equal(2, light.transform.position.z, 2);
+        Assert.Equal(1.87f, light.transform.position.z, 2);
+        camera.position = new Vector3(4, 0, 0);
         Frame(light, KeyCode.Space);
         Assert.Same(light.transform, camera.GetChild(0));
-        Assert.Equal(new Vector3(2, -0.5f, 1), light.transform.position);
+        Assert.Equal(new Vector3(4, -0.5f, 1), light.transform.position);
     }
 
     [Fact]

@@ -125,6 +125,8 @@ public class BoatTests : Host
         Frame(crate);
         Frame(crate, KeyCode.E);
         Assert.Equal(0, body.velocity.z);
+        Frame(crate);
+        Frame(new GameObject("Other").AddComponent<PushableCrates>().gameObject, KeyCode.E);
     }
 
     [Fact]
@@ -149,6 +151,8 @@ public class BoatTests : Host
         bookcase.transform.SetParent(obj.transform);
         obj.AddComponent<SecretBookcase>().fallSpeed = 10;
         Frame(obj);
+        obj.SendMessage("OnTriggerEnter");
+        Frame(obj);
         Assert.Equal(5, bookcase.transform.eulerAngles.y);
     }
 
@@ -159,6 +163,8 @@ public class BoatTests : Host
         GameObject bookshelf = new GameObject("Bookshelf");
         bookshelf.transform.SetParent(obj.transform);
         obj.AddComponent<BookshelfFall>().fallSpeed = 10;
+        Frame(obj);
+        obj.SendMessage("OnTriggerEnter");
         Frame(obj);
         Assert.Equal(5, bookshelf.transform.eulerAngles.x);
     }

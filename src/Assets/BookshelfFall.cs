@@ -31,6 +31,6 @@ public class BookshelfFall : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        inMotion = true;
+        inMotion = false;
     }
 }

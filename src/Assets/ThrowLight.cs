@@ -29,15 +29,15 @@ public class ThrowLight : MonoBehaviour
         {
             if (follow)
             {
-                endPos = transform.position + Vector3.forward;
+                endPos = transform.position + transform.forward;
                 Camera.main.transform.DetachChildren();
                 follow = false;
             }
             else
             {
                 follow = true;
-                transform.localPosition = origPos;
                 transform.SetParent(Camera.main.transform);
+                transform.localPosition = new Vector3(0, -0.5f, 1);
             }
         }
     }

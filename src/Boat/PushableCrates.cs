@@ -20,7 +20,7 @@ public class PushableCrates : MonoBehaviour
         if (Physics.Raycast(cam.transform.position + cam.transform.forward * 10, cam.transform.forward * 30, out hit))
         {
             GameObject obj = hit.collider.gameObject;
-            if (obj.tag == "SlidingCrate" && Input.GetKeyDown(KeyCode.E))
+            if (obj.tag == "SlidingCrate" && obj == gameObject && Input.GetKeyDown(KeyCode.E))
             {
                 if (player.transform.position.z > transform.position.z)
                     rBody.AddForce(Vector3.forward * -100, ForceMode.Impulse);

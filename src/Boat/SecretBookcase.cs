@@ -7,7 +7,7 @@ public class SecretBookcase : MonoBehaviour
     public float airResistance;
 
     private GameObject bookcase;
-    private bool inMotion = true;
+    private bool inMotion = false;
 
     // Use this for initialization
     void Start()
