@@ -2,14 +2,12 @@ using UnityEngine;
 
 public class CursorScript : MonoBehaviour
 {
-    CursorLockMode clm;
 
     // Use this for initialization
     void Start()
     {
-        clm = CursorLockMode.Locked;
         Cursor.visible = false;
-        Cursor.lockState = clm;
+        Cursor.lockState = CursorLockMode.Locked;
     }
 
     // Update is called once per frame
