@@ -27,9 +27,9 @@ public class Invisibility : MonoBehaviour
         mat.color = col;
     }
 
-    void OnTriggerEnter(Collider collision)
+    void OnTriggerEnter(Collider other)
     {
-        if (collision.gameObject.tag == "Sonar")
+        if (other.gameObject.tag == "Sonar")
         {
             Debug.Log("DEBUG MESSAGE");
             col.a = 1;
