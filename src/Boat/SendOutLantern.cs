@@ -7,7 +7,7 @@ public class SendOutLantern : MonoBehaviour {
     public float lanternSpeedMultiplier;
     public float maxLanternSpeed;
 
-    private GameObject temp;
+    private GameObject thrownLantern;
     List<GameObject> enemies = new List<GameObject>();
 
     private float lanternSpeed;
@@ -27,14 +27,14 @@ public class SendOutLantern : MonoBehaviour {
         {
             if (lanternSpeed > maxLanternSpeed)
                 lanternSpeed = maxLanternSpeed;
-            Destroy(temp);
-            temp = Instantiate(lantern, transform.position, Quaternion.identity);
-            temp.GetComponent<LanternBehaviour>().SetSpeed(lanternSpeed, Camera.main.transform.position);
+            Destroy(thrownLantern);
+            thrownLantern = Instantiate(lantern, transform.position, Quaternion.identity);
+            thrownLantern.GetComponent<LanternBehaviour>().SetSpeed(lanternSpeed, Camera.main.transform.position);
             GetComponent<AudioSource>().Play();
             lanternSpeed = 0;
             foreach (GameObject enemy in enemies)
             {
-                enemy.GetComponent<EnemyAI>().flame = temp;
+                enemy.GetComponent<EnemyAI>().flame = thrownLantern;
                 enemy.GetComponent<EnemyAI>().startMoving = true;
             }
         }
